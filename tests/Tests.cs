@@ -38,6 +38,7 @@ public class Tests
 	[InlineData(100, new[] { "eyeBot", "SentryGun" }, 0)]
 	[InlineData(100, new string[0], 2)]
 	[InlineData(-1, new[] { "eyeBot" }, 3)]
+	[InlineData(0, new[] { "eyeBot" }, 3)]
 	public void MatchEndsWhenEnemiesOrHealthRunOut(int health, string[] enemies, int level)
 	{
 		Battle.Build(health, enemies);

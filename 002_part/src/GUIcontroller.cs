@@ -70,9 +70,8 @@ public class GUIcontroller : MonoBehaviour {
 
 	void WinCondition()
 	{
-		// Health of exactly zero does not count as a loss, only a value below zero. Unlike the HUD
-		// text, this lookup has no null check on J3.
-		if (GameObject.Find ("J3").GetComponent<J3>().GetHealth() < 0) {
+		// Unlike the HUD text, this lookup has no null check on J3.
+		if (GameObject.Find ("J3").GetComponent<J3>().GetHealth() <= 0) {
 			adMobUIManager.OnGameOver();
 			Application.LoadLevel(3);
 		}else if (GameObject.Find ("eyeBot") == null && GameObject.Find("SentryGun") == null) {
