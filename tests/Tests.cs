@@ -47,14 +47,19 @@ public class Tests
 	}
 
 	[Fact]
-	public void CameraSettlesBehindAndAboveThePlayer()
+	public void CameraSettlesBehindThePlayerAndJumpsOntoObstaclesButTerrain()
 	{
 		Battle.Build(100, "eyeBot");
 		var camera = GameObject.Find("Main Camera").transform;
+		var obstacle = GameObject.Find("eyeBot");
+		obstacle.tag = "terrain";
 		Run(100);
 		Assert.Equal(0, camera.position.x, 1);
 		Assert.Equal(5, camera.position.y, 0.1);
 		Assert.Equal(-10, camera.position.z, 1);
 		Assert.Equal((new Vector3() - camera.position).normalized.ToString(), (camera.rotation * Vector3.forward).ToString());
+		obstacle.tag = "Untagged";
+		Engine.Frame();
+		Assert.Equal(0.5, (camera.position - obstacle.transform.position).magnitude, 0.01);
 	}
 }

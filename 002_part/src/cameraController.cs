@@ -87,10 +87,7 @@ public class cameraController : MonoBehaviour {
 		
 		Vector3 direction = target.position;
 		var distanceToPlayer = (target.position - transform.position).normalized;
-		float currentAngleToPlayer1 = transform.eulerAngles.y;
-		// The offset scales by the yaw in degrees, so the probe endpoint reaches further out as
-		// the angle grows.
-		direction -= currentAngleToPlayer1 * distanceToPlayer;
+		direction -= distance * distanceToPlayer;
 		
 		Debug.DrawLine (target.position, direction, Color.red);
 		
