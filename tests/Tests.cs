@@ -8,8 +8,6 @@ using Xunit;
 
 public class Tests
 {
-	static void Run(int frames) { for (int i = 0; i < frames; i++) Engine.Frame(); }
-
 	[Fact]
 	public void LightFlickersAroundItsBaseIntensity()
 	{
@@ -53,7 +51,7 @@ public class Tests
 		var camera = GameObject.Find("Main Camera").transform;
 		var obstacle = GameObject.Find("eyeBot");
 		obstacle.tag = "terrain";
-		Run(100);
+		for (int i = 0; i < 100; i++) Engine.Frame();
 		Assert.Equal(0, camera.position.x, 1);
 		Assert.Equal(5, camera.position.y, 0.1);
 		Assert.Equal(-10, camera.position.z, 1);
