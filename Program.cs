@@ -28,8 +28,9 @@ public static class Battle
 		camera.gameObject.tag = "MainCamera";
 		camera.transform.position = new Vector3(0, 4, -4);
 		camera.target = player.transform;
-		Add<Light>("Light").intensity = 2;
-		GameObject.Find("Light").AddComponent<LightFlicker>();
+		var light = Add<Light>("Light");
+		light.intensity = 2;
+		light.gameObject.AddComponent<LightFlicker>();
 		Add<AdMobUIManager>("AdMobUIManager");
 		var gui = Add<GUIcontroller>("GUI");
 		gui.health = Add<GUITexture>("health");
