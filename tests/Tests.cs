@@ -45,6 +45,16 @@ public class Tests
 	}
 
 	[Fact]
+	public void MatchIsLostWhenThePlayerIsGone()
+	{
+		Battle.Build(100, "eyeBot");
+		Engine.Frame();
+		GameObject.scene.Remove(GameObject.Find("J3"));
+		Engine.Frame();
+		Assert.Equal(3, Application.loadedLevel);
+	}
+
+	[Fact]
 	public void CameraSettlesBehindThePlayerAndJumpsOntoObstaclesButTerrain()
 	{
 		Battle.Build(100, "eyeBot");

@@ -70,8 +70,7 @@ public class GUIcontroller : MonoBehaviour {
 
 	void WinCondition()
 	{
-		// Unlike the HUD text, this lookup has no null check on J3.
-		if (GameObject.Find ("J3").GetComponent<J3>().GetHealth() <= 0) {
+		if (GameObject.Find ("J3") == null || GameObject.Find ("J3").GetComponent<J3>().GetHealth() <= 0) {
 			adMobUIManager.OnGameOver();
 			Application.LoadLevel(3);
 		}else if (GameObject.Find ("eyeBot") == null && GameObject.Find("SentryGun") == null) {
