@@ -35,7 +35,7 @@ public class cameraController : MonoBehaviour {
 		if (!target)
 			return;
 		
-		bool dontLerpCamera = true;
+		bool dampCamera = true;
 		
 		// The raw yaw difference isn't wrapped, so 10 and 350 degrees give 340 and count as
 		// aligned.
@@ -43,9 +43,9 @@ public class cameraController : MonoBehaviour {
 		// Between 130 and 230 degrees the camera faces the player, so it snaps to the side given
 		// by Vector3.back instead of damping.
 		if (currentAngleToPlayer > 130 && currentAngleToPlayer < 230) {
-			dontLerpCamera = false;
+			dampCamera = false;
 		} else {
-			dontLerpCamera = true;
+			dampCamera = true;
 		}
 		
 		float wantedRotationAngle = target.eulerAngles.y;
@@ -56,7 +56,7 @@ public class cameraController : MonoBehaviour {
 		float currentHeight = transform.position.y;
 		
 		
-		if (dontLerpCamera) {
+		if (dampCamera) {
 			// Damp the rotation around the y-axis
 			currentRotationAngle = Mathf.LerpAngle (currentRotationAngle, wantedRotationAngle, rotationDamping * Time.deltaTime);
 			
@@ -75,19 +75,19 @@ public class cameraController : MonoBehaviour {
 			// target each frame.
 			transform.position = Vector3.Lerp (transform.position, wantedPosition, Time.time);
 		} else {
-			Vector3 weirdPosition = target.position;
-			Quaternion stupidRotation = Quaternion.Euler (0, currentRotationAngle, 0);
-			weirdPosition += stupidRotation * Vector3.back * distance;
-			weirdPosition = new Vector3 (weirdPosition.x, target.position.y + height, weirdPosition.z);
+			Vector3 snapPosition = target.position;
+			Quaternion snapRotation = Quaternion.Euler (0, currentRotationAngle, 0);
+			snapPosition += snapRotation * Vector3.back * distance;
+			snapPosition = new Vector3 (snapPosition.x, target.position.y + height, snapPosition.z);
 			
-			transform.position = Vector3.Lerp (transform.position, weirdPosition, Time.time);
+			transform.position = Vector3.Lerp (transform.position, snapPosition, Time.time);
 		}
 		
 		//Raycasting part to compute the direction for the raycast
 		
 		Vector3 direction = target.position;
-		var distanceToPlayer = (target.position - transform.position).normalized;
-		direction -= distance * distanceToPlayer;
+		var directionToPlayer = (target.position - transform.position).normalized;
+		direction -= distance * directionToPlayer;
 		
 		Debug.DrawLine (target.position, direction, Color.red);
 		
@@ -95,9 +95,9 @@ public class cameraController : MonoBehaviour {
 		
 		if (Physics.Linecast(target.position, direction, out hit)){
 			//if linecast hits anything but the camera and the terrain, we move the camera in the position the raycast has hit
-			string nameOfObject = hit.collider.gameObject.tag;
+			string tagOfObject = hit.collider.gameObject.tag;
 			
-			if(nameOfObject!= "MainCamera" && nameOfObject!="terrain"){
+			if(tagOfObject!= "MainCamera" && tagOfObject!="terrain"){
 				this.transform.position = hit.point;
 			}
 			
