@@ -22,7 +22,7 @@ public class GUIcontroller : MonoBehaviour {
 	void Start () {
 		adMobUIManagerObj = GameObject.Find("AdMobUIManager");
 		// Start fails with a null reference if no object named AdMobUIManager is in the scene.
-		adMobUIManager = (AdMobUIManager)adMobUIManagerObj.GetComponent(typeof(AdMobUIManager));
+		adMobUIManager = adMobUIManagerObj.GetComponent<AdMobUIManager>();
 		adMobUIManager.CreateSmallbanner2();
 	}
 	

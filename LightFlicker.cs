@@ -20,7 +20,7 @@ public class LightFlicker : MonoBehaviour
 	public virtual void Start()
 	{
 		// Read once so each flicker scales the base value instead of compounding.
-		originalIntensity = ((Light)gameObject.GetComponent(typeof(Light))).intensity;
+		originalIntensity = gameObject.GetComponent<Light>().intensity;
 	}
 	
 	public virtual void Update()

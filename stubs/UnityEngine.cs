@@ -23,8 +23,7 @@ namespace UnityEngine
 
 		public GameObject(string name) { this.name = name; transform = AddComponent<Transform>(); scene.Add(this); }
 		public T AddComponent<T>() where T : Component, new() { var c = new T { gameObject = this }; components.Add(c); return c; }
-		public Component GetComponent(Type type) => components.Find(type.IsInstanceOfType);
-		public T GetComponent<T>() where T : Component => (T)GetComponent(typeof(T));
+		public T GetComponent<T>() where T : Component => (T)components.Find(c => c is T);
 		public static GameObject Find(string name) => scene.Find(g => g.name == name);
 		public static GameObject FindGameObjectWithTag(string tag) => scene.Find(g => g.tag == tag);
 	}
