@@ -50,14 +50,11 @@ public class GUIcontroller : MonoBehaviour {
 
 		// Each icon is sized to a twelfth of the screen width and an eighth of its height, e.g.
 		// 80x60 on a 960x480 screen.
-		Rect bulletPos = new Rect (0, 0, Screen.width / 12, Screen.height / 8);
-		bullet.pixelInset = bulletPos;
+		bullet.pixelInset = new Rect (0, 0, Screen.width / 12, Screen.height / 8);
 
-		Rect healthPos = new Rect (0, 0, Screen.width / 12, Screen.height / 8);
-		health.pixelInset = healthPos;
+		health.pixelInset = new Rect (0, 0, Screen.width / 12, Screen.height / 8);
 	
-		Rect misslePos = new Rect (0, 0, Screen.width / 12, Screen.height / 8);
-		missle.pixelInset = misslePos;
+		missle.pixelInset = new Rect (0, 0, Screen.width / 12, Screen.height / 8);
 
 
 		// Changing the text on top of the GUI
