@@ -67,7 +67,8 @@ public class GUIcontroller : MonoBehaviour {
 
 	void WinCondition()
 	{
-		if (GameObject.Find ("J3") == null || GameObject.Find ("J3").GetComponent<J3>().GetHealth() <= 0) {
+		GameObject player = GameObject.Find ("J3");
+		if (player == null || player.GetComponent<J3>().GetHealth() <= 0) {
 			adMobUIManager.OnGameOver();
 			Application.LoadLevel(3);
 		}else if (GameObject.Find ("eyeBot") == null && GameObject.Find("SentryGun") == null) {
